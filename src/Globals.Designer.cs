@@ -4,6 +4,18 @@ namespace TAWorkbook
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "14.0.0.0")]
     sealed partial class Globals
     {
+        private static ThisWorkbook _ThisWorkbook;
+        private static Sheet1 _Sheet1;
+        private static Sheet2 _Sheet2;
+        private static Sheet3 _Sheet3;
+        private static Sheet4 _Sheet4;
+        private static Sheet5 _Sheet5;
+        private static Sheet6 _Sheet6;
+        private static Sheet7 _Sheet7;
+        private static Sheet8 _Sheet8;
+        private static Sheet9 _Sheet9;
+        private static global::Microsoft.Office.Tools.Excel.Factory _factory;
+        private static ThisRibbonCollection _ThisRibbonCollection;
         
         internal static Sheet1 Sheet1
         {
@@ -228,6 +240,16 @@ namespace TAWorkbook
                 }
                 return _ThisRibbonCollection;
             }
+        }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "14.0.0.0")]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(global::Microsoft.Office.Tools.Ribbon.RibbonFactory factory) :
+                base(factory)
+        {
         }
     }
 }

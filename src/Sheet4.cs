@@ -17,6 +17,9 @@ namespace TAWorkbook
         /// </summary>
         int GRADE_START_ROW = 7;
 
+        // The chart in E6:L27 ends the printed content.
+        const int PRINT_AREA_END_ROW = 27;
+
         /// <summary>
         /// -1 means no scheme is shown yet. saveGradeSettings ignores -1, so the first selection
         /// does not overwrite a grade list with whatever is in the cells.

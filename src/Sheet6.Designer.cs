@@ -8,6 +8,10 @@ namespace TAWorkbook
     [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class Sheet6 : Microsoft.Office.Tools.Excel.WorksheetBase
     {
+        internal Microsoft.Office.Tools.Excel.NamedRange Sheet6_essaystats;
+
+        private object missing;
+
         [DebuggerNonUserCode]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public Sheet6(Microsoft.Office.Tools.Excel.Factory factory, System.IServiceProvider serviceProvider)

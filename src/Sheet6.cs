@@ -12,6 +12,9 @@ namespace TAWorkbook
 {
     public sealed partial class Sheet6
     {
+        // The essay table ends at row 31.
+        const int PRINT_AREA_END_ROW = 31;
+
         private void Sheet6_Startup(object sender, EventArgs e)
         {
             // Unprotect first so the localized labels can be written into the cells.

@@ -83,8 +83,9 @@ namespace TAWorkbook
             resizeTable(last);
         }
 
-        // One student for each roster row with a name or second line; the ID is the barcode that
-        // the imported results are looked up by.
+        // One student for each roster row with a name or second line and an ID; the ID is the
+        // barcode that the imported results are looked up by. A row gets its ID when the test
+        // sheets are printed.
         internal void LoadStudents()
         {
             TestData test_data = Globals.ThisWorkbook.test_data;
@@ -94,9 +95,9 @@ namespace TAWorkbook
             {
                 string name = Convert.ToString(sr[i, 1]);
                 string line2 = Convert.ToString(sr[i, 2]);
-                if (!string.IsNullOrEmpty(name) || !string.IsNullOrEmpty(line2))
+                string id = Convert.ToString(sr[i, 3]);
+                if ((!string.IsNullOrEmpty(name) || !string.IsNullOrEmpty(line2)) && !string.IsNullOrEmpty(id))
                 {
-                    string id = Convert.ToString(sr[i, 3]);
                     test_data.AddStudent(new Student(name, id, id));
                 }
             }

@@ -16,7 +16,8 @@ namespace TAWorkbook.Tests
             Assert.Equal(Resources.S1_NUM_MC, Globals.Sheet1.Cells[6, 1].Value);
             Assert.Equal(Resources.STEP1, Book.Pane.Controls["label3"].Text);
             Assert.Equal(Resources.PRINTSHEETS, Book.Pane.Controls["btnGenerateTestSheets"].Text);
-            ComboBox printers = (ComboBox)Book.Pane.Controls["ddPrinter"];
+            // A pane as the workbook's Startup makes it, before any test picks another printer.
+            ComboBox printers = (ComboBox)new ActionsPaneControl().Controls["ddPrinter"];
             Prn printer = (Prn)printers.Items[printers.SelectedIndex];
             Assert.Equal("MFP", printer.Name);
             Assert.Equal("127.0.0.1", printer.Host.TrimEnd('\0'));

@@ -323,9 +323,14 @@ namespace Microsoft.Office.Interop.Excel
                 if (HiddenRows.Contains(r)) continue;
                 var line = new StringBuilder();
                 for (int c = area.Column; c <= area.LastColumn; c++)
-                    line.Append(c > area.Column ? "\t" : "").Append(Convert.ToString(Get(r, c), CultureInfo.CurrentCulture));
+                {
+                    object value = Get(r, c);
+                    line.Append(c > area.Column ? "\t" : "").Append(value is DateTime ? ((DateTime)value).ToShortDateString() : Convert.ToString(value, CultureInfo.CurrentCulture));
+                }
                 Console.WriteLine(line.ToString().TrimEnd('\t'));
             }
+            foreach (var chart in Charts)
+                Console.WriteLine("[chart " + chart.ChartType + " \"" + chart.ChartTitle.Text + "\" of " + string.Join(",", chart.Source.Areas.Select(a => new Range(this, a.R1, a.C1, a.R2, a.C2).Address)) + "]");
         }
     }
 

@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoAppLanguageID { msoLanguageIDInstall = 1, msoLanguageIDUI = 2 }
+    public enum MsoAppLanguageID { msoLanguageIDUI = 2 }
 }
 
 namespace Microsoft.Office.Interop.Excel
@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlRangeValueDataType { xlRangeValueDefault = 10 }
     public enum XlRowCol { xlRows = 1, xlColumns = 2 }
     public enum XlChartType { xlColumnClustered = 51, xl3DColumnClustered = 54, xl3DPie = -4102 }
-    public enum XlAxisType { xlCategory = 1, xlValue = 2 }
+    public enum XlAxisType { xlValue = 2 }
     public enum XlAxisGroup { xlPrimary = 1 }
     public enum XlDataLabelsType { xlDataLabelsShowLabel = 4 }
     public enum XlDisplayBlanksAs { xlNotPlotted = 1 }

@@ -166,7 +166,6 @@ namespace Microsoft.Office.Tools.Excel
     {
         protected HostItem(Factory factory, IServiceProvider serviceProvider, string primaryCookie, string identifier) { }
         public event EventHandler Startup;
-        public event EventHandler Shutdown;
         public XL.Application Application { get { return new XL.Application(); } }
         public Microsoft.VisualStudio.Tools.Applications.Runtime.ICachedDataProvider DataHost { get { return null; } }
         public object ItemProvider { get { return null; } }
@@ -176,7 +175,7 @@ namespace Microsoft.Office.Tools.Excel
         protected virtual void FinishInitialization() { }
         protected virtual void InitializeDataBindings() { }
         protected virtual void OnStartup() { if (Startup != null) Startup(this, EventArgs.Empty); }
-        protected virtual void OnShutdown() { if (Shutdown != null) Shutdown(this, EventArgs.Empty); }
+        protected virtual void OnShutdown() { }
         protected void BeginInit() { }
         protected void EndInit() { }
         internal void RunInitialize() { Initialize(); InitializeDataBindings(); }
@@ -190,7 +189,6 @@ namespace Microsoft.Office.Tools.Excel
             : base(factory, serviceProvider, primaryCookie, identifier) { }
         public Microsoft.Office.Tools.ActionsPane ActionsPane { get; } = new Microsoft.Office.Tools.ActionsPane();
         public void PrintOut(object From = null, object To = null, object Copies = null, object Preview = null) { book.PrintOut(From, To, Copies, Preview); }
-        public void Save() { book.Save(); }
     }
 
     /// <summary>A sheet's host item: the members of its worksheet, and the controls it hosts.</summary>
@@ -210,7 +208,6 @@ namespace Microsoft.Office.Tools.Excel
         public XL.PageSetup PageSetup { get { return sheet.PageSetup; } }
         public XL.CellsRange Cells { get { return new XL.CellsRange(sheet); } }
         public XL.RangeAccessor Range { get { return new XL.RangeAccessor(sheet, 1, 1); } }
-        public bool ProtectContents { get { return sheet.Protected; } }
         public object ChartObjects(object Index = null) { return new XL.ChartObjects(sheet); }
         public void Activate() { sheet.Book.Selection = Cells[1, 1]; }
         public void Unprotect(object Password = null) { sheet.Protected = false; }

@@ -62,8 +62,8 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Writes the sheets, their settings and the names back into the folder.</summary>
         public void Save()
         {
-            var book = Sheets.Select(s => "sheet\t" + s.CodeName + "\t" + s.Name + "\t" + (int)s.Visible)
-                .Concat(Names.Select(n => "name\t" + n.Key + "\t" + n.Value));
+            var book = new[] { "# Workbook document: sheets (code name, tab name, visibility) and names" }.Concat(Sheets.Select(s => "sheet\t" + s.CodeName + "\t" + s.Name + "\t" + (int)s.Visible)
+                .Concat(Names.Select(n => "name\t" + n.Key + "\t" + n.Value)));
             File.WriteAllLines(Path.Combine(Folder, "Workbook.tsv"), book);
             foreach (var sheet in Sheets)
             {

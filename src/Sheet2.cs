@@ -112,8 +112,12 @@ namespace TAWorkbook
             test_data.NumQuestions = numMC + test_data.NumEssayQuestions;
 
             float most = 0;
+            float[] points_per_question = new float[numMC];
             for (int q = 0; q < numMC; q++)
-                most += Convert.ToSingle(this.Cells[POINTS_ROW, FIRST_COL + 2 * q].Value);
+            {
+                points_per_question[q] = Convert.ToSingle(this.Cells[POINTS_ROW, FIRST_COL + 2 * q].Value);
+                most += points_per_question[q];
+            }
             for (int k = 0; k < test_data.NumEssayQuestions; k++)
             {
                 test_data.EssayPoints[k] = Convert.ToSingle(this.Cells[POINTS_ROW, col + k].Value);
@@ -128,7 +132,7 @@ namespace TAWorkbook
                 {
                     if (Convert.ToInt32(this.Cells[FIRST_ROW + i, FIRST_COL + 2 * q + 1].Value) == 1)
                     {
-                        points += Convert.ToSingle(this.Cells[POINTS_ROW, FIRST_COL + 2 * q].Value);
+                        points += points_per_question[q];
                         test_data.AddMCCorrectResponse(q);
                     }
                 }

@@ -2,7 +2,6 @@ using System;
 using TAWorkbook.Properties;
 using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
-using Tools = Microsoft.Office.Tools.Excel;
 
 namespace TAWorkbook
 {
@@ -48,16 +47,8 @@ namespace TAWorkbook
             Util.copyRange(data, this, 1, FIRST_ROW);
 
             // A second build replaces the chart.
-            if (this.Controls.Contains("chart3"))
-            {
-                this.Controls.Remove("chart3");
-            }
-            Tools.Chart chart = this.Controls.AddChart(this.Range["D2:L20"], "chart3");
-            chart.SetSourceData(this.Range["B" + FIRST_ROW + ":B" + (FIRST_ROW + n - 1)], Excel.XlRowCol.xlColumns);
-            chart.ChartType = Excel.XlChartType.xlColumnClustered;
-            chart.HasLegend = false;
-            chart.HasTitle = true;
-            chart.ChartTitle.Text = Resources.S6_CORRECT;
+            Util.addChart(this, "chart3", this.Range["D2:L20"], this.Range["B" + FIRST_ROW + ":B" + (FIRST_ROW + n - 1)],
+                Excel.XlChartType.xlColumnClustered, Resources.S6_CORRECT);
 
             Globals.Sheet3.Visible = Excel.XlSheetVisibility.xlSheetVisible;
         }

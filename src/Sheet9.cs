@@ -2,7 +2,6 @@ using System;
 using TAWorkbook.Properties;
 using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
-using Tools = Microsoft.Office.Tools.Excel;
 
 namespace TAWorkbook
 {
@@ -25,20 +24,6 @@ namespace TAWorkbook
             Globals.Sheet9.Name = Resources.TAB_S9;
         }
 
-        private void addChart(string name, Excel.Range location, Excel.Range source, Excel.XlChartType type, string title)
-        {
-            if (this.Controls.Contains(name))
-            {
-                this.Controls.Remove(name);
-            }
-            Tools.Chart chart = this.Controls.AddChart(location, name);
-            chart.SetSourceData(source, Excel.XlRowCol.xlColumns);
-            chart.ChartType = type;
-            chart.HasLegend = false;
-            chart.HasTitle = true;
-            chart.ChartTitle.Text = title;
-        }
-
         internal void setChartPrints()
         {
             Unprotect("");
@@ -47,7 +32,7 @@ namespace TAWorkbook
 
             // Sheet4's grade table (up to 20 custom grades) with its chart.
             Util.copyRange(Globals.Sheet4.Range["A6:D26"], this, 1, GRADES_ROW);
-            addChart("chart9grades", this.Range["F3:L22"],
+            Util.addChart(this, "chart9grades", this.Range["F3:L22"],
                 Application.Union(this.Range["A4:A23"], this.Range["D4:D23"]),
                 Globals.Sheet4.ChartType.SelectedIndex == 0 ? Excel.XlChartType.xl3DColumnClustered : Excel.XlChartType.xl3DPie,
                 Resources.HISTOGRAM);
@@ -55,7 +40,7 @@ namespace TAWorkbook
             // Sheet3's questions with how many got each right, with its chart.
             Excel.Range questions = Globals.Sheet3.DataRange();
             Util.copyRange(questions, this, 1, QUESTIONS_ROW);
-            addChart("chart9questions", this.Range["D" + QUESTIONS_ROW + ":L" + (QUESTIONS_ROW + 19)],
+            Util.addChart(this, "chart9questions", this.Range["D" + QUESTIONS_ROW + ":L" + (QUESTIONS_ROW + 19)],
                 this.Range["B" + (QUESTIONS_ROW + 1), "B" + (QUESTIONS_ROW + questions.Rows.Count - 1)],
                 Excel.XlChartType.xlColumnClustered, Resources.S6_CORRECT);
         }

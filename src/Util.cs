@@ -61,5 +61,21 @@ namespace TAWorkbook
             Excel.Range range = (Excel.Range)dest.Range[topLeft, bottomRight];
             range.set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, src.Value);
         }
+
+        // Adds a titled chart without legend to a sheet, in place of an earlier one of that name.
+        internal static void addChart(WorksheetBase sheet, string name, Excel.Range location, Excel.Range source,
+                                      Excel.XlChartType type, string title)
+        {
+            if (sheet.Controls.Contains(name))
+            {
+                sheet.Controls.Remove(name);
+            }
+            Chart chart = sheet.Controls.AddChart(location, name);
+            chart.SetSourceData(source, Excel.XlRowCol.xlColumns);
+            chart.ChartType = type;
+            chart.HasLegend = false;
+            chart.HasTitle = true;
+            chart.ChartTitle.Text = title;
+        }
     }
 }

@@ -268,14 +268,20 @@ namespace Microsoft.Office.Interop.Excel
         internal Range Cell(int r, int c) { return new Range(this, r, c, r, c); }
         internal object Get(int r, int c)
         {
-            object v;
-            Values.TryGetValue(((long)r << 16) | (uint)c, out v);
+            object v = Raw(r, c);
             var text = v as string;
             return text != null && text.StartsWith("=") ? Formula.Evaluate(this, text.Substring(1)) : v;
         }
+        internal static long Key(int r, int c) { return ((long)r << 16) | (uint)c; }
+        internal object Raw(int r, int c)
+        {
+            object v;
+            Values.TryGetValue(Key(r, c), out v);
+            return v;
+        }
         internal void Set(int r, int c, object v)
         {
-            long key = ((long)r << 16) | (uint)c;
+            long key = Key(r, c);
             if (v is int || v is float || v is decimal || v is long || v is short) v = Convert.ToDouble(v);
             if (v == null || (v as string) == "") Values.Remove(key); else Values[key] = v;
         }

@@ -72,8 +72,7 @@ namespace Microsoft.Office.Interop.Excel
                 for (int r = 1; r <= (sheet.Values.Count == 0 ? 0 : used.LastRow); r++)
                     lines.Add(string.Join("\t", Enumerable.Range(1, used.LastColumn).Select(c =>
                     {
-                        object v;
-                        sheet.Values.TryGetValue(((long)r << 16) | (uint)c, out v);
+                        object v = sheet.Raw(r, c);
                         return v == null ? "" : Format(v);
                     })).TrimEnd('\t'));
                 File.WriteAllLines(Path.Combine(Folder, sheet.CodeName + ".tsv"), lines);

@@ -24,7 +24,7 @@ namespace TAWorkbook
             Globals.Sheet3.Name = Resources.TAB_S3;
         }
 
-        // The question numbers and their counts, from row 3 to the last question.
+        // The question numbers and their counts, from the header row 2 to the last question.
         internal Excel.Range DataRange()
         {
             return this.Range["A" + (FIRST_ROW - 1), "B" + (FIRST_ROW + Globals.ThisWorkbook.test_data.NumMCQuestions - 1)];

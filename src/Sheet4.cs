@@ -318,10 +318,9 @@ namespace TAWorkbook
             }
         }
 
-        private void ChangeChartType(int type)
+        // The last grade row of the selected scheme, where the grade chart's data ends.
+        internal int LastGradeRow()
         {
-            Unprotect("");
-
             int end_row = 0;
 
             if (GradeType.SelectedIndex == 0)
@@ -338,6 +337,15 @@ namespace TAWorkbook
                 // 7+n-1 for custom.
                 end_row = GRADE_START_ROW + (int) customNum.Value - 1;
             }
+
+            return end_row;
+        }
+
+        private void ChangeChartType(int type)
+        {
+            Unprotect("");
+
+            int end_row = LastGradeRow();
 
             Excel.ChartObjects co = null;
 

@@ -30,10 +30,12 @@ namespace TAWorkbook
             for (int row = QUESTIONS_ROW; this.Cells[row, 1].Value != null; row++)
                 this.Range["A" + row, "B" + row].Value = null;
 
-            // Sheet4's grade table (up to 20 custom grades) with its chart.
+            // Sheet4's grade table (up to 20 custom grades) with its chart of the selected
+            // scheme's grades; Sheet4's header row 6 lands on GRADES_ROW.
             Util.copyRange(Globals.Sheet4.Range["A6:D26"], this, 1, GRADES_ROW);
+            int lastGrade = GRADES_ROW + Globals.Sheet4.LastGradeRow() - 6;
             Util.addChart(this, "chart9grades", this.Range["F3:L22"],
-                Application.Union(this.Range["A4:A23"], this.Range["D4:D23"]),
+                Application.Union(this.Range["A4:A" + lastGrade], this.Range["D4:D" + lastGrade]),
                 Globals.Sheet4.ChartType.SelectedIndex == 0 ? Excel.XlChartType.xl3DColumnClustered : Excel.XlChartType.xl3DPie,
                 Resources.HISTOGRAM);
 

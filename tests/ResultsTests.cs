@@ -27,33 +27,23 @@ namespace TAWorkbook.Tests
         }
 
         [Fact]
-        public void EssayScoresCountInThePointsAndTheEssayStatistics()
-        {
-            Book.Roster(2, 4, 1, new object[] { "Ann Lee", null, 1001 }, new object[] { "Bob Ray", null, 1002 });
-            Book.ImportFile("Key,A,B\n1001,A,B\n1002,A,C\n");
-            Assert.Equal(Resources.S2ESSAY + " 1", Globals.Sheet2.Cells[2, 7].Value);
-            Globals.Sheet2.Cells[6, 7].Value = 8;
-            Globals.Sheet2.Cells[7, 7].Value = 4;
-            Book.Click("btnGenerateReports");
-            Assert.Equal(10f, Globals.ThisWorkbook.test_data.GetStudent(0).points);
-            Assert.False(Globals.Sheet6.Range["essaystats"].Hidden);
-            Assert.Equal(new object[] { 3.0, 10.0, 6.0, 0.6 },
-                Enumerable.Range(2, 4).Select(c => (object)Math.Round((double)Globals.Sheet6.Cells[22, c].Value, 6)).ToArray());
-        }
-
-        [Fact]
-        public void PointsAddThePointsOfRightAnswersAndTheEssayScores()
+        public void PointsAddThePointsOfRightAnswersAndTheEssayScoresWhichCountInTheEssayStatistics()
         {
             Book.Roster(3, 4, 1, new object[] { "Ann Lee", null, 1001 }, new object[] { "Bob Ray", null, 1002 });
             Book.ImportFile("Key,A,B,C\n1001,A,B,D\n1002,A,C,C\n");
+            Assert.Equal(Resources.S2ESSAY + " 1", Globals.Sheet2.Cells[2, 9].Value);
             Globals.Sheet2.Cells[4, 5].Value = 3;
             Globals.Sheet2.Cells[6, 9].Value = 5;
+            Globals.Sheet2.Cells[7, 9].Value = 3;
             Book.Click("btnGenerateReports");
             Student ann = Globals.ThisWorkbook.test_data.GetStudent(0);
             Student bob = Globals.ThisWorkbook.test_data.GetStudent(1);
-            Assert.Equal(new[] { 9f, 2f }, new[] { ann.points, bob.points });
-            Assert.Equal(new[] { 0.6f, 2f / 15 }, new[] { ann.percentage, bob.percentage });
+            Assert.Equal(new[] { 9f, 5f }, new[] { ann.points, bob.points });
+            Assert.Equal(new[] { 0.6f, 5f / 15 }, new[] { ann.percentage, bob.percentage });
             Assert.Equal(new[] { 2, 1, 1 }, Globals.ThisWorkbook.test_data.MCHistogram);
+            Assert.False(Globals.Sheet6.Range["essaystats"].Hidden);
+            Assert.Equal(new object[] { 4.0, 10.0, 4.0, 0.4 },
+                Enumerable.Range(2, 4).Select(c => (object)Math.Round((double)Globals.Sheet6.Cells[22, c].Value, 6)).ToArray());
         }
 
         [Fact]
@@ -83,6 +73,7 @@ namespace TAWorkbook.Tests
         public void PrintingReportsUsesTheSelectedPrinterAndPutsTheOldOneBack()
         {
             Book.SmallClass();
+            Globals.Sheet4.GradeType.SelectedIndex = 1;
             Book.Click("btnGenerateReports");
             Book.Select("Offline");
             string before = Globals.ThisWorkbook.Application.ActivePrinter;
@@ -90,6 +81,8 @@ namespace TAWorkbook.Tests
             Assert.Contains("=== Offline on Ne01: | " + Resources.TAB_S4 + " | A6:M27", printed);
             Assert.Contains("=== Offline on Ne01: | " + Resources.TAB_S5 + " | C4:G9", printed);
             Assert.Contains("1001\tAnn Lee\t3\t1\t", printed);
+            // The printed grade chart covers the scheme's five grades only.
+            Assert.Contains("\" of A4:A8,D4:D8]", printed);
             Assert.DoesNotContain("| " + Resources.TAB_S2 + " |", printed);
             Assert.Equal(before, Globals.ThisWorkbook.Application.ActivePrinter);
             Assert.Equal(Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden, Globals.Sheet9.Visible);

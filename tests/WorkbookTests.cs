@@ -11,10 +11,9 @@ namespace TAWorkbook.Tests
         [Fact]
         public void OpeningTheWorkbookLabelsTheSheetsAndListsThePrinters()
         {
-            Assert.NotNull(Book.Host);
+            Assert.Equal(Resources.STEP1, Book.Pane.Controls["label3"].Text);
             Assert.Equal(Resources.TAB_S1, Globals.Sheet1.Name);
             Assert.Equal(Resources.S1_NUM_MC, Globals.Sheet1.Cells[6, 1].Value);
-            Assert.Equal(Resources.STEP1, Book.Pane.Controls["label3"].Text);
             Assert.Equal(Resources.PRINTSHEETS, Book.Pane.Controls["btnGenerateTestSheets"].Text);
             // A pane as the workbook's Startup makes it, before any test picks another printer.
             ComboBox printers = (ComboBox)new ActionsPaneControl().Controls["ddPrinter"];

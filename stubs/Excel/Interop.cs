@@ -1,6 +1,7 @@
 // Stand-in for the Excel object model (Microsoft.Office.Interop.Excel and Microsoft.Office.Core):
-// only the types and members that TAWorkbook calls. Cells live in memory; charts, validation,
-// protection and page setup keep what is set on them; printing writes text to standard output.
+// only the types and members that TAWorkbook calls. Cells live in memory; charts, validation and
+// page setup keep what is set on them; protecting and selecting do nothing; printing writes text to
+// standard output.
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -18,7 +19,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlSheetVisibility { xlSheetHidden = 0, xlSheetVeryHidden = 2, xlSheetVisible = -1 }
     public enum XlRangeValueDataType { xlRangeValueDefault = 10 }
-    public enum XlRowCol { xlRows = 1, xlColumns = 2 }
+    public enum XlRowCol { xlColumns = 2 }
     public enum XlChartType { xlColumnClustered = 51, xl3DColumnClustered = 54, xl3DPie = -4102 }
     public enum XlAxisType { xlValue = 2 }
     public enum XlAxisGroup { xlPrimary = 1 }
@@ -236,7 +237,7 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public object Select() { Sheet.Book.Selection = this; return true; }
+        public object Select() { return true; }
     }
 
     /// <summary>A sheet's cells, whose Range takes A1 text and names.</summary>
@@ -256,7 +257,6 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly HashSet<int> HiddenRows = new HashSet<int>();
         internal readonly Dictionary<string, Validation> Validations = new Dictionary<string, Validation>();
         internal readonly List<Microsoft.Office.Tools.Excel.Chart> Charts = new List<Microsoft.Office.Tools.Excel.Chart>();
-        internal bool Protected;
 
         internal Worksheet(Workbook book, string codeName) { Book = book; CodeName = codeName; Name = codeName; Visible = XlSheetVisibility.xlSheetVisible; }
 

@@ -34,12 +34,12 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
     public sealed class DocumentHost
     {
         internal static XL.Workbook Current;
-        public XL.Workbook Workbook { get; private set; }
         public IList<object> HostItems { get; private set; }
 
         public static DocumentHost Open(string folder, Assembly customization)
         {
-            var host = new DocumentHost { Workbook = Current = new XL.Workbook(folder) };
+            Current = new XL.Workbook(folder);
+            var host = new DocumentHost();
             var factory = new Microsoft.Office.Tools.Excel.Factory();
             host.HostItems = customization.GetTypes()
                 .Where(t => t.GetCustomAttributes(typeof(StartupObjectAttribute), false).Length > 0)
@@ -52,7 +52,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
             return host;
         }
 
-        public void Save() { Workbook.Save(); }
+        public void Save() { Current.Save(); }
     }
 }
 
@@ -209,15 +209,14 @@ namespace Microsoft.Office.Tools.Excel
         public XL.CellsRange Cells { get { return new XL.CellsRange(sheet); } }
         public XL.RangeAccessor Range { get { return new XL.RangeAccessor(sheet, 1, 1); } }
         public object ChartObjects(object Index = null) { return new XL.ChartObjects(sheet); }
-        public void Activate() { sheet.Book.Selection = Cells[1, 1]; }
-        public void Unprotect(object Password = null) { sheet.Protected = false; }
+        public void Activate() { }
+        public void Unprotect(object Password = null) { }
         public void Protect(object Password = null, object DrawingObjects = null, object Contents = null, object Scenarios = null,
             object UserInterfaceOnly = null, object AllowFormattingCells = null, object AllowFormattingColumns = null,
             object AllowFormattingRows = null, object AllowInsertingColumns = null, object AllowInsertingRows = null,
             object AllowInsertingHyperlinks = null, object AllowDeletingColumns = null, object AllowDeletingRows = null,
             object AllowSorting = null, object AllowFiltering = null, object AllowUsingPivotTables = null)
         {
-            sheet.Protected = true;
         }
         public void PrintOutEx(object From = null, object To = null, object Copies = null, object Preview = null, object ActivePrinter = null,
             object PrintToFile = null, object Collate = null, object PrToFileName = null, object IgnorePrintAreas = null)

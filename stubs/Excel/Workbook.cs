@@ -14,7 +14,6 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly string Folder;
         internal readonly List<Worksheet> Sheets = new List<Worksheet>();
         internal readonly Dictionary<string, string> Names = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        internal Range Selection;
 
         internal Workbook(string folder)
         {

@@ -520,6 +520,8 @@ namespace TAWorkbook
             }
 
             Globals.Sheet9.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVisible;
+            // The printable charts follow grade settings changed since the reports were built.
+            Globals.Sheet9.setChartPrints();
             Globals.Sheet1.setPrintArea();
             Globals.Sheet4.setPrintArea();
             Globals.Sheet6.setPrintArea();

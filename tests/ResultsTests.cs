@@ -73,15 +73,16 @@ namespace TAWorkbook.Tests
         public void PrintingReportsUsesTheSelectedPrinterAndPutsTheOldOneBack()
         {
             Book.SmallClass();
-            Globals.Sheet4.GradeType.SelectedIndex = 1;
             Book.Click("btnGenerateReports");
+            Globals.Sheet4.GradeType.SelectedIndex = 1;
+            Book.Click(Globals.Sheet4.button1);
             Book.Select("Offline");
             string before = Globals.ThisWorkbook.Application.ActivePrinter;
             string printed = Book.Printed(() => Book.Click("Print"));
             Assert.Contains("=== Offline on Ne01: | " + Resources.TAB_S4 + " | A6:M27", printed);
             Assert.Contains("=== Offline on Ne01: | " + Resources.TAB_S5 + " | C4:G9", printed);
             Assert.Contains("1001\tAnn Lee\t3\t1\t", printed);
-            // The printed grade chart covers the scheme's five grades only.
+            // The printed grade chart covers the five grades of the scheme chosen after the reports.
             Assert.Contains("\" of A4:A8,D4:D8]", printed);
             Assert.DoesNotContain("| " + Resources.TAB_S2 + " |", printed);
             Assert.Equal(before, Globals.ThisWorkbook.Application.ActivePrinter);

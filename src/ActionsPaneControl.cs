@@ -23,7 +23,7 @@ namespace TAWorkbook
             this.headerRow = 4;
             // The Excel UI language must become the thread UI culture before InitializeComponent
             // and the resource lookups below. Otherwise captions load in the default culture.
-            Excel.Application myExcelInstance = new Excel.Application();
+            Excel.Application myExcelInstance = Globals.ThisWorkbook.Application;
             CultureInfo culture = new CultureInfo(myExcelInstance.LanguageSettings.get_LanguageID(Microsoft.Office.Core.MsoAppLanguageID.msoLanguageIDUI));
             Thread.CurrentThread.CurrentUICulture = culture;
             String language = Thread.CurrentThread.CurrentUICulture.Name;
@@ -156,7 +156,8 @@ namespace TAWorkbook
                 if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     //Read the contents of the file into a list of lines
-                    var fileLines = new System.Collections.Generic.List<String>(System.IO.File.ReadLines(fileDialog.FileName));
+                    // Blank lines are left out, as readResponses skips them.
+                    var fileLines = new System.Collections.Generic.List<String>(System.IO.File.ReadLines(fileDialog.FileName).Where(l => !string.IsNullOrWhiteSpace(l)));
 
                     //Count students and check for matching student info (IDs)
                     object[,] sr = Globals.Sheet1.Range["StudentTable"].Value;
@@ -183,7 +184,7 @@ namespace TAWorkbook
                         }
                     }
                     //Read in ids
-                    int[] idArray = new int[fileLines.Count() - 1];
+                    int[] idArray = new int[Math.Max(fileLines.Count() - 1, 0)];
                     int j = 0;
                     foreach (var line in fileLines)
                     {
@@ -201,8 +202,7 @@ namespace TAWorkbook
                         }
                         else if (content[0] != null)
                         {
-                            // Every line after the header must start with an integer ID. A blank
-                            // line splits to one empty field and fails conversion.
+                            // Every line after the header must start with an integer ID.
                             idArray[j] = Convert.ToInt32(content[0]);
                             j++;
                         }
@@ -369,10 +369,9 @@ namespace TAWorkbook
                         }
                         catch (System.IO.IOException)
                         {
-                            // An IOException while reading returns quietly, so nothing is saved or
-                            // loaded. Any other failure becomes DATANOTFOUND, and the outer catch
-                            // re-wraps even that.
-                            return;
+                            // A failure while reading becomes DATANOTFOUND, and nothing is saved or
+                            // loaded. The outer catch re-wraps even that.
+                            throw new Exception(TAWorkbook.Properties.Resources.DATANOTFOUND);
                         }
                         catch (Exception)
                         {
@@ -528,24 +527,30 @@ namespace TAWorkbook
             Globals.Sheet7.setPrintArea();
             Globals.Sheet5.setPrintArea();
             // The fourth argument is Preview, so Excel shows a print preview of one copy first.
-            Globals.ThisWorkbook.PrintOut(Type.Missing, Type.Missing, 1, true);
-            // The user's printer is put back only after PrintOut returns.
-            Globals.ThisWorkbook.Application.ActivePrinter = origprinter;
-            Globals.Sheet1.clearPrintArea();
-
-            if (Globals.Sheet2.Visible == Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden)
+            try
             {
-                Globals.Sheet2.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVisible;
+                Globals.ThisWorkbook.PrintOut(Type.Missing, Type.Missing, 1, true);
             }
-
-            if (Globals.Sheet3.Visible == Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden)
+            finally
             {
-                Globals.Sheet3.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVisible;
-            }
+                // The user's printer and the sheets are put back after PrintOut, even when it fails.
+                Globals.ThisWorkbook.Application.ActivePrinter = origprinter;
+                Globals.Sheet1.clearPrintArea();
 
-            Globals.Sheet9.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden;
-            Globals.Sheet2.clearPrintArea(); Globals.Sheet3.clearPrintArea(); Globals.Sheet4.clearPrintArea(); Globals.Sheet6.clearPrintArea();
-            Globals.Sheet7.clearPrintArea(); Globals.Sheet5.clearPrintArea();
+                if (Globals.Sheet2.Visible == Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden)
+                {
+                    Globals.Sheet2.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVisible;
+                }
+
+                if (Globals.Sheet3.Visible == Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden)
+                {
+                    Globals.Sheet3.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVisible;
+                }
+
+                Globals.Sheet9.Visible = Microsoft.Office.Interop.Excel.XlSheetVisibility.xlSheetVeryHidden;
+                Globals.Sheet2.clearPrintArea(); Globals.Sheet3.clearPrintArea(); Globals.Sheet4.clearPrintArea(); Globals.Sheet6.clearPrintArea();
+                Globals.Sheet7.clearPrintArea(); Globals.Sheet5.clearPrintArea();
+            }
 
         }
 
@@ -573,10 +578,16 @@ namespace TAWorkbook
             Globals.Sheet2.setPrintArea();
             // The last argument is IgnorePrintAreas=false, so only the area set just above is
             // printed, after a one-copy preview.
-            Globals.Sheet2.PrintOutEx(Type.Missing, Type.Missing, 1, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, false);
-            Globals.ThisWorkbook.Application.ActivePrinter = origprinter;
-            Globals.Sheet2.clearPrintArea(); Globals.Sheet3.clearPrintArea(); Globals.Sheet4.clearPrintArea(); Globals.Sheet6.clearPrintArea();
-            Globals.Sheet7.clearPrintArea(); Globals.Sheet5.clearPrintArea();
+            try
+            {
+                Globals.Sheet2.PrintOutEx(Type.Missing, Type.Missing, 1, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, false);
+            }
+            finally
+            {
+                Globals.ThisWorkbook.Application.ActivePrinter = origprinter;
+                Globals.Sheet2.clearPrintArea(); Globals.Sheet3.clearPrintArea(); Globals.Sheet4.clearPrintArea(); Globals.Sheet6.clearPrintArea();
+                Globals.Sheet7.clearPrintArea(); Globals.Sheet5.clearPrintArea();
+            }
         }
     }
 }

@@ -24,7 +24,7 @@ public class BubbleSheet
         locale = Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName;
 
         // Set the thread UI culture from Excel's UI language
-        Application excel = new Application();
+        Application excel = TAWorkbook.Globals.ThisWorkbook.Application;
         // Resources are looked up through CurrentUICulture, so the printed wording follows Excel's
         // UI language, while locale, which picks the character set, follows the thread's culture.
         Thread.CurrentThread.CurrentUICulture = new CultureInfo(excel.LanguageSettings.LanguageID[MsoAppLanguageID.msoLanguageIDUI]);
@@ -177,6 +177,10 @@ public class BubbleSheet
             else if (fontSize == 18)
             {
                 lowerChWidth = 0.2; numChWidth = 0.3; upperChWidth = 0.53; othChWidth = 0.1;
+            }
+            else if (fontSize == 14)
+            {
+                lowerChWidth = 0.16; numChWidth = 0.23; upperChWidth = 0.41; othChWidth = 0.1;
             }
         }
         for (int i = 0; i < text.Length; i++)
@@ -496,7 +500,7 @@ public class BubbleSheet
 					pw.AppendLine("FSET 1p" + 16 + "v1s0b4116T; MZP 1.8, 3.5;TEXT \"" + date + "\";");
 					if (!string.IsNullOrEmpty(txtclass)) 
                     {
-						pw.Append(SFNT_Helvetica(9)).Append("MZP 12.5,3.5;TEXT \"" + txtclass + "\";");
+						pw.Append(SFNT_Helvetica(9)).Append("MZP 12.5,3.5;TEXT \"" + txtclass.Replace('"', ' ') + "\";");
                     }
 				}
 				// print page

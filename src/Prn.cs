@@ -66,7 +66,7 @@ namespace TAWorkbook
                 {
                     this.Add(new Prn(host, pname));
                     // default printer?
-                    if ( defD == GetDeviceName(pname , "on") )
+                    if ( defD != null && defD == GetDeviceName(pname , "on") )
                         DefaultIndex = this.Count-1;
                 }
             }
@@ -294,9 +294,8 @@ namespace TAWorkbook
                           out cbNeeded,  // number of bytes received by the port
                           out cbStatus); // status from printer port
 
-                    // The whole buffer is decoded, so any terminating null stays in the returned
-                    // string.
-                    return Encoding.Unicode.GetString(InputData, 0, InputData.Length);
+                    // The whole buffer is decoded, and the terminating nulls are trimmed off.
+                    return Encoding.Unicode.GetString(InputData, 0, InputData.Length).TrimEnd('\0');
                 }
             }
             catch

@@ -78,7 +78,11 @@ namespace TAWorkbook
                     // Setting the value fires customNum_ValueChanged, which clears the cells and
                     // writes new labels. The custom list was already read at 238, and the
                     // SelectedIndex change below writes it back.
-                    customNum.Value = Convert.ToInt32(Globals.Sheet8.Range["CustomNum"].Value);
+                    // A count never changed from 1 was never stored, and the control keeps its 1.
+                    if (Globals.Sheet8.Range["CustomNum"].Value != null)
+                    {
+                        customNum.Value = Convert.ToInt32(Globals.Sheet8.Range["CustomNum"].Value);
+                    }
                 }
 
                 GradeType.SelectedIndex = Convert.ToInt32(Globals.Sheet8.Range["GradeType"].Value);
@@ -202,7 +206,7 @@ namespace TAWorkbook
 
                 int end_row;
 
-                if (customNum.Value == 1 && Convert.ToInt32(Globals.Sheet8.Range["CustomNum"].Value) != null)
+                if (customNum.Value == 1 && Globals.Sheet8.Range["CustomNum"].Value != null)
                 {
                     end_row = Convert.ToInt32(Globals.Sheet8.Range["CustomNum"].Value) + GRADE_START_ROW;
                 }

@@ -117,12 +117,16 @@ namespace TAWorkbook
                 scores.Add(student.points);
             }
             scores.Sort();
-            float median;
-            if (test_data.NumStudents % 2 == 0)// even number
+            float median = 0.0f;
+            if (test_data.NumStudents == 0)
+            {
+                // With no students there are no scores, and every statistic shows 0.
+                min = max = 0.0f;
+            }
+            else if (test_data.NumStudents % 2 == 0)// even number
             {
                 // With an even count the median is the mean of the two middle scores, e.g. 4
-                // scores average indices 1 and 2. With zero students this indexes an empty list
-                // and throws.
+                // scores average indices 1 and 2.
                 median =   (scores[(test_data.NumStudents / 2) - 1]
                          + scores[(test_data.NumStudents / 2)]) / 2.0f;
             }
@@ -132,9 +136,8 @@ namespace TAWorkbook
                 // index 2.
                 median = scores[(test_data.NumStudents / 2)];
             }
-            // Averaging divides by the student count, so min, max and avg are only meaningful when
-            // at least one student exists.
-            avg = avg / test_data.NumStudents;
+            // Averaging divides by the student count, or by 1 when there are no students.
+            avg = avg / Math.Max(test_data.NumStudents, 1);
 
             Globals.Sheet6.Cells[6, 3].Value = min;
             Globals.Sheet6.Cells[7, 3].Value = max;
@@ -154,8 +157,10 @@ namespace TAWorkbook
                                 =>{ return kvp1.Key.CompareTo(kvp2.Key); });
 
             int num = 0;
-            // Only the first ten entries are written; with fewer questions the remaining rows keep
-            // whatever they held before.
+            // Only the first ten entries are written; with fewer questions the remaining rows are
+            // left empty.
+            this.Range["F8:G17"].Value = null;
+            this.Range["J8:K17"].Value = null;
             foreach (KeyValuePair<int, int> kvp in question_list)
             {
                 this.Cells[8 + num, 6] = kvp.Value;

@@ -13,6 +13,7 @@ namespace TAWorkbook.Tests
         public void PrintingTestSheetsSendsTheJobAndWritesTheBarcodesBack()
         {
             Book.Roster(30, 4, null, new object[] { "Ann Lee", "Period 2", 1001 }, new object[] { null, null, null }, new object[] { "Bob Ray", null, null });
+            Globals.Sheet1.Range["Test"].Value = "Final Examination In Advanced Placement Biology Chapter Twelve";
             DateTime sent = DateTime.Now.AddSeconds(-1);
             Book.Click("btnGenerateTestSheets");
 
@@ -24,6 +25,9 @@ namespace TAWorkbook.Tests
             Assert.Contains("TEXT '" + Resources.ANSWER_KEY + "'", text);
             Assert.Contains("BARC 19,N,'Q300'", text);
             Assert.Contains("TEXT \"Ann Lee\"", text);
+            // A test name too wide for the sheet is cut at the smallest size, 14 points.
+            Assert.Contains("FSET 1p14v1s0b4116T;MZP 1.8, 2.75;TEXT \"Final Examination In Advanced Placement Bio", text);
+            Assert.DoesNotContain("2.75;TEXT \"Final Examination In Advanced Placement Biology Chapter Twelve\"", text);
             Assert.Contains("BARC 19,Y,'10010'", text);
             Assert.Contains("TEXT \"Bob Ray\"", text);
             Assert.Contains("BARC 19,Y,'10020'", text);

@@ -67,6 +67,11 @@ namespace TAWorkbook.Tests
             Assert.Equal("A+", Globals.Sheet9.Cells[4, 1].Value);
             Assert.Equal(1.0, Globals.Sheet9.Cells[28, 2].Value);
             Assert.Equal(1.0, Globals.Sheet8.Cells[1, 2].Value);
+            // Reports for a class with no students yet.
+            Book.Roster(3, 4, null);
+            Book.ImportFile("Key,A,B,C\n");
+            Book.Click("btnGenerateReports");
+            Assert.Equal(new object[] { 0.0, 0.0, 0.0 }, new object[] { Globals.Sheet6.Cells[6, 3].Value, Globals.Sheet6.Cells[8, 3].Value, Globals.Sheet6.Cells[9, 3].Value });
         }
 
         [Fact]

@@ -33,6 +33,11 @@ namespace TAWorkbook.Tests
             Sheet4 sheet = Globals.Sheet4;
             sheet.GradeType.SelectedIndex = 2;
             Assert.True(sheet.customNum.Enabled);
+            // A custom threshold edited while the count is still the first 1 survives a switch.
+            sheet.Cells[7, 2].Value = 50;
+            sheet.GradeType.SelectedIndex = 1;
+            sheet.GradeType.SelectedIndex = 2;
+            Assert.Equal(50.0, sheet.Cells[7, 2].Value);
             sheet.customNum.Value = 3;
             Assert.Equal(new object[] { "2 ", "1 ", "0 " }, new object[] { sheet.Cells[7, 1].Value, sheet.Cells[8, 1].Value, sheet.Cells[9, 1].Value });
             sheet.Cells[7, 2].Value = 90;
@@ -56,15 +61,23 @@ namespace TAWorkbook.Tests
             Globals.Sheet4.ChartType.SelectedIndex = 1;
             Book.Click(Globals.Sheet4.button1);
             Book.Click("btnGenerateReports");
-            Book.Host.Save();
+            Assert.Contains("GradeType=1 ChartType=1 Students=3 Points=3 Grade=A Answer=B", Reopen());
+            // The custom scheme with a count that was never changed from 1, so none is stored.
+            Globals.Sheet4.GradeType.SelectedIndex = 2;
+            Globals.Sheet8.Range["CustomNum"].Value = null;
+            Assert.Contains("GradeType=2", Reopen());
+        }
 
+        private static string Reopen()
+        {
+            Book.Host.Save();
             var reopen = new ProcessStartInfo("mono", "\"" + typeof(Program).Assembly.Location + "\" \"" + Book.Folder + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process child = Process.Start(reopen))
             {
                 string output = child.StandardOutput.ReadToEnd();
                 child.WaitForExit();
-                Assert.Contains("GradeType=1 ChartType=1 Students=3 Points=3 Grade=A Answer=B", output);
+                return output;
             }
         }
     }

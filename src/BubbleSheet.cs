@@ -32,7 +32,7 @@ public class BubbleSheet
         this.numQuestions = numQuestions;
         this.bPrintAnswerKey = bPrintAnswerKey;
         this.accnt = accnt;
-        // A null title or info becomes empty, so setFont and setText can measure them without
+        // A null title or info becomes empty, so getTextWidth and setText can measure them without
         // failing.
         this.title = (title == null) ? string.Empty : title;
         this.info = (info == null) ? string.Empty : info;
@@ -58,10 +58,7 @@ public class BubbleSheet
 
     private string SFNT_Helvetica(int size)
     {
-        string resText;
-            resText = "SFNT 'Helvetica'," + size + ";";
-
-        return resText;
+        return "SFNT 'Helvetica'," + size + ";";
     }
 
     /// <summary>
@@ -141,7 +138,7 @@ public class BubbleSheet
     /// <param name="text">Text to measure</param>
     /// <param name="fontSize">Font size in points</param>
     /// <param name="fontType">1 for Arial, 2 for the news font</param>
-    private double setFont(string text, int fontSize, int fontType)
+    private double getTextWidth(string text, int fontSize, int fontType)
     {
         //calculate size based on fontType and fontSize
 
@@ -223,7 +220,7 @@ public class BubbleSheet
        font = fontStart;
             // Steps down 6 points at a time, never below fontStop, until the estimated width fits
             // within limit; 24 down to 18 takes one step.
-            while (setFont(text, font, fontType) > limit && font > fontStop) 
+            while (getTextWidth(text, font, fontType) > limit && font > fontStop) 
             {
 			    if ((font - 6) < fontStop) {
 				    font = fontStop;
@@ -235,7 +232,7 @@ public class BubbleSheet
             }
 		    // If the smallest font is still too wide, characters are cut from the end. An empty
 		    // text has width 0 and always fits, so the loop stops there.
-		    while (setFont(text, font, fontType) > limit) 
+		    while (getTextWidth(text, font, fontType) > limit) 
             {
                 text = text.Remove(text.Length - 1);
             }
@@ -247,21 +244,21 @@ public class BubbleSheet
     /// <param name="pw">Builder receiving the print job</param>
     /// <returns>true when the job has been written</returns>
     public bool writePrescribe(System.Text.StringBuilder pw) {
-        const float bubr_x = (float)0.75;
+        const float ROW_SPACING = 0.75f;
         const int QUESTIONS_PER_COLUMN = 25;
-        const float BUBRC_Y = (float)7.00;
-        const float BUBRF_Y = (float)1.00;
-        const float FSET_Y = (float)10.50;
+        const float FIRST_ROW_Y = 7.00f;
+        const float FIRST_COLUMN_X = 1.00f;
+        const float COLUMN_SPACING = 10.50f;
         // Bubbles are packed more closely when there are more than five choices, so the row stays
         // within the column.
-        float BUBRFY_X = (this.numChoices > 5) ? (float)0.75 : (float)1.00;
+        float bubbleSpacing = (this.numChoices > 5) ? 0.75f : 1.00f;
 		// Starting at 1 skips row 0 of studentData, which is reserved for the answer key; starting
 		// at 0 prints the key first.
 		int show_key = (bPrintAnswerKey) ? 0 : 1;
-        int pages_per_key = (numQuestions > QUESTIONS_PER_COLUMN) ? ((int)2) : ((int)1);
-        // Rounds up to whole pages of pages_per_key columns of 25: 60 questions gives 2 columns
+        int columns_per_page = (numQuestions > QUESTIONS_PER_COLUMN) ? 2 : 1;
+        // Rounds up to whole pages of columns_per_page columns of 25: 60 questions gives 2 columns
         // per page, so (60 + 49) / 50 = 2 pages; 20 questions gives (20 + 24) / 25 = 1 page.
-        int npages = (numQuestions + ((QUESTIONS_PER_COLUMN * pages_per_key) -1)) / (pages_per_key * QUESTIONS_PER_COLUMN);
+        int npages = (numQuestions + ((QUESTIONS_PER_COLUMN * columns_per_page) -1)) / (columns_per_page * QUESTIONS_PER_COLUMN);
 		int barcode = this.GetBarcodeCounter();
         string cset_commands = getCSETEncoding();
        
@@ -296,7 +293,7 @@ public class BubbleSheet
             {
                 // Numbers are formatted with en-us so the decimal point stays a period in
                 // PRESCRIBE, whatever the thread culture is.
-                pw.AppendLine("MRP " + Convert.ToString(BUBRFY_X - 0.25, CultureInfo.GetCultureInfo("en-us").NumberFormat) + ",-0.28;NEWP;PELP 0.5,0.35;STRK;");
+                pw.AppendLine("MRP " + Convert.ToString(bubbleSpacing - 0.25, CultureInfo.GetCultureInfo("en-us").NumberFormat) + ",-0.28;NEWP;PELP 0.5,0.35;STRK;");
                 pw.AppendLine("FONT 2000;MRP 0.25,0.28;CTXT '" + ((char)('A' + i)) + "',B;");
                 
             }
@@ -325,21 +322,20 @@ public class BubbleSheet
 				pw.Append("CPTH \"");
 				pw.Append(this.title);
 				pw.Append("\";STRK;");
-                double y0 = BUBRF_Y;
-                for (int col = 0; col < pages_per_key && i0 < numQuestions; col++)
+                double columnX = FIRST_COLUMN_X;
+                for (int col = 0; col < columns_per_page && i0 < numQuestions; col++)
                 {
-                    double x0 = BUBRC_Y;
+                    double rowY = FIRST_ROW_Y;
                     for (int n = 0; n < QUESTIONS_PER_COLUMN && i0 < numQuestions; n++)
                     {
-                         // MZP takes x then y, so y0 holds the column's horizontal position and x0
-                         // the row's vertical position, despite their names.
-                         pw.AppendLine("MZP " + Convert.ToString(y0, CultureInfo.GetCultureInfo("en-us").NumberFormat) + "," + Convert.ToString(x0 - 0.05, CultureInfo.GetCultureInfo("en-us").NumberFormat) + ";");
+                         // MZP takes x then y: the column's horizontal position, then the row's.
+                         pw.AppendLine("MZP " + Convert.ToString(columnX, CultureInfo.GetCultureInfo("en-us").NumberFormat) + "," + Convert.ToString(rowY - 0.05, CultureInfo.GetCultureInfo("en-us").NumberFormat) + ";");
                          pw.AppendLine("CALL BUBR, '" + (i0+1) + "';");
                         i0++;
                         //This calculates the vertical position of preset bubbles
-                        x0 += bubr_x;
+                        rowY += ROW_SPACING;
                     }
-                    y0 += FSET_Y;
+                    columnX += COLUMN_SPACING;
                 }
                 pw.Append(cset_commands);
 				pw.Append(SFNT_Helvetica(10));
@@ -374,17 +370,17 @@ public class BubbleSheet
         pw.AppendLine("ENDM;");
            
 	//See if fonts are good enough for the info, the lowest point size is fontStop here i.e 14
-		string infotemp = info ;
-        int tempfont = 24;
+		string keyInfo = info ;
+        int infoFont = 24;
 		if (locale.Equals("es")) 
         {
             // Spanish gets a narrower limit because its info text starts further right, at 2.5
             // instead of 1.8.
-            setText(18, 14, 2, 9.0, ref info, out tempfont);
+            setText(18, 14, 2, 9.0, ref info, out infoFont);
 		}
         else
         {
-            setText(18, 14, 2, 9.7, ref info, out tempfont);
+            setText(18, 14, 2, 9.7, ref info, out infoFont);
 		}
 		//Print the answer key 
 		while (show_key < (studentData.GetLength(0) + 1)) // + 1 for the special case of the answer key 
@@ -397,10 +393,9 @@ public class BubbleSheet
 			pw.Append("SFNT 'Arial', 8, 2000;").Append("SFNT 'Arial', 10, 2001;");
             // The key sheet always carries ID 1000, while student sheets take the running barcode,
             // which starts no lower than 1001 when it is picked at random.
-            int mask = (show_key == 0) ?  1000 : barcode;//if show key is required ID is 1000
+            int sheetId = (show_key == 0) ?  1000 : barcode;//if show key is required ID is 1000
             string txtstd = string.Empty;
             string txtclass = string.Empty;
-            txtstd = string.Empty;
 			if (show_key != 0) 
             { // don't compute if printing teacher's copy
 				txtclass = Convert.ToString(studentData[show_key,2]);
@@ -438,14 +433,14 @@ public class BubbleSheet
 				pw.Append(cset_commands);
 				if (show_key == 0) 
                 { // print ANSWER KEY
-					int dummy = 0;
-					// infotemp is a copy of info taken before it was trimmed for student sheets,
+					int keyInfoFont = 0;
+					// keyInfo is a copy of info taken before it was trimmed for student sheets,
 					// so the key can fit it against its own wider limit.
-					setText(12, 8, 1, 11.5, ref infotemp, out dummy);
+					setText(12, 8, 1, 11.5, ref keyInfo, out keyInfoFont);
 					pw.Append("MZP 0.5, 1.0;");
                     // The info line is set at 8 points when the title had to shrink to 12 or when
                     // info itself only fits at 8.
-                    if (fontTitle == 12 || dummy == 8) 
+                    if (fontTitle == 12 || keyInfoFont == 8) 
                     {
                         pw.Append(FSET8);//if title if of bigger font size reduce the font size of information for answer key
 					} 
@@ -455,7 +450,7 @@ public class BubbleSheet
                     }
 					pw.Append(cset_commands);
 					pw.Append("TEXT \"");
-					pw.Append(infotemp);
+					pw.Append(keyInfo);
 					pw.Append("\";");
 					pw.Append(SFNT_Helvetica(16));
 					pw.Append("MZP 0.5,2;TEXT '");
@@ -491,11 +486,11 @@ public class BubbleSheet
 					}
 					if (locale.Equals("es")) 
                     {
-						pw.AppendLine("FSET 1p" + tempfont + "v1s0b4116T;MZP 2.5, 2.75;TEXT \"" + info + "\";");
+						pw.AppendLine("FSET 1p" + infoFont + "v1s0b4116T;MZP 2.5, 2.75;TEXT \"" + info + "\";");
 					} 
                     else 
                     {
-						pw.AppendLine("FSET 1p" + tempfont + "v1s0b4116T;MZP 1.8, 2.75;TEXT \"" + info + "\";");
+						pw.AppendLine("FSET 1p" + infoFont + "v1s0b4116T;MZP 1.8, 2.75;TEXT \"" + info + "\";");
 					}
 					pw.AppendLine("FSET 1p" + 16 + "v1s0b4116T; MZP 1.8, 3.5;TEXT \"" + date + "\";");
 					if (!string.IsNullOrEmpty(txtclass)) 
@@ -516,7 +511,7 @@ public class BubbleSheet
                 {
 					// The page index is appended as digits to the student ID, so student 1001 on
 					// page 1 prints 10011.
-					pw.AppendLine("BARC 19,Y,'" + mask + i0 + "',0.75,0.90;");
+					pw.AppendLine("BARC 19,Y,'" + sheetId + i0 + "',0.75,0.90;");
 				}
 				pw.Append("PAGE;");
 			}

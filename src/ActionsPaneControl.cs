@@ -26,7 +26,6 @@ namespace TAWorkbook
             Excel.Application myExcelInstance = Globals.ThisWorkbook.Application;
             CultureInfo culture = new CultureInfo(myExcelInstance.LanguageSettings.get_LanguageID(Microsoft.Office.Core.MsoAppLanguageID.msoLanguageIDUI));
             Thread.CurrentThread.CurrentUICulture = culture;
-            String language = Thread.CurrentThread.CurrentUICulture.Name;
             InitializeComponent();
             //Localize the UI
             label3.Text = Properties.Resources.STEP1;
@@ -64,18 +63,18 @@ namespace TAWorkbook
                 Globals.Sheet1.expandTable();
                 // Double quotes become spaces, so the text keeps its length inside the sheet print
                 // data.
-                string barcode = Convert.ToString(Globals.Sheet1.Range["Class"].Value);
-                if(barcode != null && barcode.Contains('"'))
+                string className = Convert.ToString(Globals.Sheet1.Range["Class"].Value);
+                if(className != null && className.Contains('"'))
                     {
-                        barcode = barcode.Replace('"',' ');
+                        className = className.Replace('"',' ');
                     }
-                string barcode2 = Convert.ToString(Globals.Sheet1.Range["Test"].Value);
-                if (barcode2 != null && barcode2.Contains('"'))
+                string testName = Convert.ToString(Globals.Sheet1.Range["Test"].Value);
+                if (testName != null && testName.Contains('"'))
                 {
-                    barcode2 = barcode2.Replace('"', ' ');
+                    testName = testName.Replace('"', ' ');
                 }
                 int numQ = Convert.ToInt32(Globals.Sheet1.Range["Questions"].Value);//number of questions
-                int numM = Convert.ToInt32(Globals.Sheet1.Range["NumChoices"].Value);//number of answer choices
+                int numChoices = Convert.ToInt32(Globals.Sheet1.Range["NumChoices"].Value);//number of answer choices
                 //Date of exam
                 DateTime date = Globals.Sheet1.Range["Date"].Value;
                 // "D" is the long date pattern of the thread's CurrentCulture, not the UI culture.
@@ -86,7 +85,7 @@ namespace TAWorkbook
                 if (sr[1, 3] != null)
                     this.bcodeStart = Convert.ToInt32(sr[1, 3]);
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                BubbleSheet b = new BubbleSheet(numM, numQ, true, this.tbAccntCode.Text, barcode, datestr, barcode2,sr,this.bcodeStart);
+                BubbleSheet b = new BubbleSheet(numChoices, numQ, true, this.tbAccntCode.Text, className, datestr, testName,sr,this.bcodeStart);
                 b.writePrescribe(sb);
                 string encoding = b.getEncoding();
                 // The roster array is written back after BubbleSheet has used it, so any values it
@@ -164,7 +163,7 @@ namespace TAWorkbook
                     int idMin = int.MaxValue;
                     int idMax = int.MinValue;
                     int countRosterIDs = 0;
-                    int firstRespColumn = 0;
+                    int keyAnswerCount = 0;
                     // A roster row counts only if it has a first or last name. Rows with only an
                     // ID are ignored.
                     for (int i = 1; i <= sr.GetLength(0); i++)
@@ -197,7 +196,7 @@ namespace TAWorkbook
                             // 3, which must equal the Questions cell.
                             for (int i = 1; i < content.Length; i++)
                             {
-                                firstRespColumn++;
+                                keyAnswerCount++;
                             }//Count columns in header
                         }
                         else if (content[0] != null)
@@ -225,7 +224,7 @@ namespace TAWorkbook
                     // 101..130 with 30 named rows passes any 30-row file whose IDs run from 101 to
                     // 130. An empty roster and a file with only a header also pass, because both
                     // minimums stay int.MaxValue.
-                    if (csvIDMin != idMin || csvIDMax != idMax || countRosterIDs != idArray.Length || firstRespColumn != Convert.ToInt32(Globals.Sheet1.Range["Questions"].Value))
+                    if (csvIDMin != idMin || csvIDMax != idMax || countRosterIDs != idArray.Length || keyAnswerCount != Convert.ToInt32(Globals.Sheet1.Range["Questions"].Value))
                     {
                         throw new Exception(Properties.Resources.INCORRECT_FILE);
 
@@ -337,14 +336,14 @@ namespace TAWorkbook
                 }
             }
             int numQ = Convert.ToInt32(Globals.Sheet1.Range["Questions"].Value);
-            int numM = Convert.ToInt32(Globals.Sheet1.Range["NumChoices"].Value);
+            int numChoices = Convert.ToInt32(Globals.Sheet1.Range["NumChoices"].Value);
             
             //create the gradingData key
             System.Text.StringBuilder key = new StringBuilder();
             // The request names the data set only by this key, so roster and question settings
             // must match what the device holds. IDs 101..130, 30 students, 20 questions and 4
             // choices give "101_130_30_20_4".
-            key.Append(idMin).Append('_').Append(idMax).Append('_').Append(countRosterIDs).Append('_').Append(numQ).Append('_').Append(numM);
+            key.Append(idMin).Append('_').Append(idMax).Append('_').Append(countRosterIDs).Append('_').Append(numQ).Append('_').Append(numChoices);
             string URLKey = key.ToString();
             var fileLines = new System.Collections.Generic.List<String>();
             System.Net.WebRequest req =
@@ -359,13 +358,13 @@ namespace TAWorkbook
                     {
                         try
                         {
-                            System.IO.StreamReader sr2 = new System.IO.StreamReader(stream);
+                            System.IO.StreamReader reader = new System.IO.StreamReader(stream);
                             string line;
-                            while ((line = sr2.ReadLine()) != null)
+                            while ((line = reader.ReadLine()) != null)
                             {
                                 fileLines.Add(line);
                             }
-                            sr2.Close();
+                            reader.Close();
                         }
                         catch (System.IO.IOException)
                         {
@@ -485,8 +484,7 @@ namespace TAWorkbook
 
             Globals.Sheet1.expandTable();
             Globals.Sheet1.shrinkTable();
-            string origprinter = null;
-            origprinter = Globals.ThisWorkbook.Application.ActivePrinter;
+            string origprinter = Globals.ThisWorkbook.Application.ActivePrinter;
             try
             {
                 // Excel's ActivePrinter string contains a localized word for "on", which the ON
@@ -556,8 +554,7 @@ namespace TAWorkbook
 
         private void print_details_Click(object sender, EventArgs e)
         {
-            string origprinter = null;
-            origprinter = Globals.ThisWorkbook.Application.ActivePrinter;
+            string origprinter = Globals.ThisWorkbook.Application.ActivePrinter;
             try
             {
                 if (!System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("tr-TR"))

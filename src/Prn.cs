@@ -57,7 +57,7 @@ namespace TAWorkbook
         public PrinterList()
         {
             // find default printer
-            string defD = GetDeviceName( getDefault(), "on" );
+            string defaultDevice = GetDeviceName( getDefault(), "on" );
 
             foreach (String pname in PrinterSettings.InstalledPrinters)
             {
@@ -66,7 +66,7 @@ namespace TAWorkbook
                 {
                     this.Add(new Prn(host, pname));
                     // default printer?
-                    if ( defD != null && defD == GetDeviceName(pname , "on") )
+                    if ( defaultDevice != null && defaultDevice == GetDeviceName(pname , "on") )
                         DefaultIndex = this.Count-1;
                 }
             }
@@ -277,25 +277,23 @@ namespace TAWorkbook
                 UInt32 cbStatus = 0;
                 UInt32 cbInputData = 0;
 
-                byte[] inp = Encoding.ASCII.GetBytes("kdirected");
-
                 XcvData(printer, "HostAddress", null, cbInputData, null, 0, out cbNeeded, out cbStatus);
                 // Here the size status comes back in pwdStatus, not in the last Win32 error.
                 if (cbStatus == 122 && cbNeeded > 0) // 122 insufficient buffer size
                 {
-                    byte[] InputData = new byte[(int)cbNeeded];
+                    byte[] hostAddress = new byte[cbNeeded];
 
                     XcvData(printer, // handle to printer object
                          "HostAddress", // device data
                          null,  // device data
                          cbInputData,  // size, in bytes, of the buffer
-                          InputData,  // information to send the specified port
+                          hostAddress,  // information to send the specified port
                         cbNeeded,  // size, in bytes, of the buffer
                           out cbNeeded,  // number of bytes received by the port
                           out cbStatus); // status from printer port
 
                     // The whole buffer is decoded, and the terminating nulls are trimmed off.
-                    return Encoding.Unicode.GetString(InputData, 0, InputData.Length).TrimEnd('\0');
+                    return Encoding.Unicode.GetString(hostAddress, 0, hostAddress.Length).TrimEnd('\0');
                 }
             }
             catch

@@ -76,7 +76,7 @@ namespace TAWorkbook
                 {
                     saveGradeSettings(2);
                     // Setting the value fires customNum_ValueChanged, which clears the cells and
-                    // writes new labels. The custom list was already read at 238, and the
+                    // writes new labels. The custom list was already read above, and the
                     // SelectedIndex change below writes it back.
                     // A count never changed from 1 was never stored, and the control keeps its 1.
                     if (Globals.Sheet8.Range["CustomNum"].Value != null)
@@ -351,9 +351,7 @@ namespace TAWorkbook
 
             int end_row = LastGradeRow();
 
-            Excel.ChartObjects co = null;
-
-            co = (Excel.ChartObjects)Globals.Sheet4.ChartObjects(missing);
+            Excel.ChartObjects co = (Excel.ChartObjects)Globals.Sheet4.ChartObjects(missing);
 
             // An earlier chart may exist as this sheet's VSTO control or, after reopening the
             // workbook, as a plain Excel chart object. It is removed either way, so only one chart
@@ -370,10 +368,10 @@ namespace TAWorkbook
             Excel.Range r = Globals.Sheet4.Range["A7:A" + end_row];
             Excel.Range r2 = Globals.Sheet4.Range["D7:D" + end_row];
 
-            Tools.Chart chart2 = base.Controls.AddChart(base.Range["E6:L27"], "chart4");
+            Tools.Chart chart = base.Controls.AddChart(base.Range["E6:L27"], "chart4");
 
             // The series pairs grade labels in column A with the fractions in column D.
-            chart2.SetSourceData(base.Application.Union(r, r2), Excel.XlRowCol.xlColumns);
+            chart.SetSourceData(base.Application.Union(r, r2), Excel.XlRowCol.xlColumns);
 
             co = (Excel.ChartObjects)Globals.Sheet4.ChartObjects(missing);
 
@@ -381,9 +379,9 @@ namespace TAWorkbook
 
             if (type == 0)
             {
-                chart2.ChartType = Excel.XlChartType.xl3DColumnClustered;
+                chart.ChartType = Excel.XlChartType.xl3DColumnClustered;
 
-                Excel.Axis axis = (Excel.Axis)chart2.Axes(Excel.XlAxisType.xlValue, Excel.XlAxisGroup.xlPrimary);
+                Excel.Axis axis = (Excel.Axis)chart.Axes(Excel.XlAxisType.xlValue, Excel.XlAxisGroup.xlPrimary);
                 // Column D holds fractions of the class, so the value axis runs from 0 to 1 in
                 // steps of 0.1.
                 axis.MinimumScale = 0;
@@ -392,35 +390,35 @@ namespace TAWorkbook
                 axis.HasDisplayUnitLabel = false;
                 axis.HasTitle = false;
 
-                chart2.ChartStyle = 11;
+                chart.ChartStyle = 11;
 
                 axis.HasDisplayUnitLabel = false;
                 axis.HasTitle = false;
             }
             else
             {
-                chart2.ChartType = Excel.XlChartType.xl3DPie;
+                chart.ChartType = Excel.XlChartType.xl3DPie;
 
-                chart2.ApplyDataLabels(
+                chart.ApplyDataLabels(
                                 Excel.XlDataLabelsType.xlDataLabelsShowLabel,
                                 missing, missing, missing, missing, true, true, missing, missing, missing
                                 );
 
-                chart2.ChartStyle = 10;
+                chart.ChartStyle = 10;
 
-                chart2.Elevation = 50;
+                chart.Elevation = 50;
             }
 
-            chart2.DisplayBlanksAs = Excel.XlDisplayBlanksAs.xlNotPlotted;
-            chart2.HasLegend = false;
-            chart2.HasTitle = true;
+            chart.DisplayBlanksAs = Excel.XlDisplayBlanksAs.xlNotPlotted;
+            chart.HasLegend = false;
+            chart.HasTitle = true;
 
-            chart2.ProtectFormatting = false;
-            chart2.ProtectData = false;
-            chart2.ProtectFormatting = false;
-            chart2.ProtectSelection = false;
+            chart.ProtectFormatting = false;
+            chart.ProtectData = false;
+            chart.ProtectFormatting = false;
+            chart.ProtectSelection = false;
 
-            chart2.ChartTitle.Text = Resources.HISTOGRAM;
+            chart.ChartTitle.Text = Resources.HISTOGRAM;
 
             // The choice is stored on Sheet8 so Startup can restore it.
             Globals.Sheet8.Range["ChartType"].Value = type;

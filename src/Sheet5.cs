@@ -70,53 +70,53 @@ namespace TAWorkbook
             // G.
             object[,] results = new object[test.NumStudents, 5];
             //Sort in descending orders of points scored
-            List<KeyValuePair<float, int>> KeyValuePairs = new List<KeyValuePair<float, int>>();
+            List<KeyValuePair<float, int>> ranking = new List<KeyValuePair<float, int>>();
             for(int i = 0; i < test.NumStudents; i++)
             {
                 Student student = test.GetStudent(i);
-                KeyValuePairs.Add(
+                ranking.Add(
                     new KeyValuePair<float, int>(
                     student.percentage, i));
             }
             // Comparing the second key to the first gives descending order, highest percentage
             // first.
-            KeyValuePairs.Sort((kvp1, kvp2) => kvp2.Key.CompareTo(kvp1.Key));
+            ranking.Sort((kvp1, kvp2) => kvp2.Key.CompareTo(kvp1.Key));
             //To enable easy comparison, all computations are done on percentages
             //Using percentages results in an perfectly fair rank even when total points possible is changed later
             //Calculate percentile of each student as well as total points
             int numNotGreater = 0;            
             int numEqual = 1;
-            for (int i = 0; i < KeyValuePairs.Count; ++i)
+            for (int i = 0; i < ranking.Count; ++i)
             {
                 numEqual = 1;
-                Student roll = test.GetStudent(KeyValuePairs[i].Value);
+                Student student = test.GetStudent(ranking[i].Value);
                 // The last entry has no one below it, so its count is always 0.
-                if (i != KeyValuePairs.Count - 1)
+                if (i != ranking.Count - 1)
                 {
                     numNotGreater = test.NumStudents - (i + 1);
                     // Sorting is descending, so equal percentages sit next to each other; each tie
                     // found is taken off the count of students scoring strictly lower. Example:
                     // for 90, 80, 80, 70 the first 80 gets 4-2-1 = 1, and the second 80 also gets
                     // 4-3 = 1, so tied students share a percentile.
-                    while (roll.percentage == KeyValuePairs[i + numEqual].Key)
+                    while (student.percentage == ranking[i + numEqual].Key)
                     {
                         numNotGreater--;
                         numEqual++;
                         // Stop once the tie run reaches the end of the list, so the index never
                         // goes past the last entry.
-                        if (i + numEqual == KeyValuePairs.Count) break;
+                        if (i + numEqual == ranking.Count) break;
                     }
                 }
                 else
                     numNotGreater = 0;
                 // Percentile is a fraction from 0 to 1, not times 100. For the example above, the
                 // 80s get 1/4 = 0.25.
-                roll.percentile = (float)numNotGreater / KeyValuePairs.Count;
-                results[i, 0] = roll.studentId;
-                results[i, 1] = roll.studentName;
-                results[i, 2] = roll.points;
-                results[i, 3] = roll.percentage;
-                results[i, 4] = roll.percentile;
+                student.percentile = (float)numNotGreater / ranking.Count;
+                results[i, 0] = student.studentId;
+                results[i, 1] = student.studentName;
+                results[i, 2] = student.points;
+                results[i, 3] = student.percentage;
+                results[i, 4] = student.percentile;
             }
             // The data starts at C6. The end column is index 5+2 = 7 (G) and the end row is
             // NumStudents+5, so 4 students fill C6:G9.

@@ -69,7 +69,7 @@ namespace TAWorkbook
 
         public void setPrintArea()
         {
-            Globals.Sheet6.PageSetup.PrintArea = "A" + 4 + ":L" + PRINT_AREA_END_ROW;
+            Globals.Sheet6.PageSetup.PrintArea = "A4:L" + PRINT_AREA_END_ROW;
         }
 
         public void clearPrintArea()
@@ -215,10 +215,10 @@ namespace TAWorkbook
                     missing, missing, missing, missing, missing, missing, missing, missing);
         }
         /// <summary>
-        /// Writes up to ten essay rows from row 22, using four adjacent columns starting at Col for
+        /// Writes up to ten essay rows from row 22, using four adjacent columns starting at col for
         /// number, points, average grade and fraction.
         /// </summary>
-        private void SetEssayStats(TestData test_data, List<KeyValuePair<float, int>> essay_set, int Col)
+        private void SetEssayStats(TestData test_data, List<KeyValuePair<float, int>> essay_set, int col)
         {
             int i = 0;
             foreach (KeyValuePair<float, int> kvp in essay_set)
@@ -230,10 +230,10 @@ namespace TAWorkbook
                 float averageGrade = test_data.EssayAverages[kvp.Value];//the actual average grade
                 float points = test_data.EssayPoints[kvp.Value];//the number of points for this question
 
-                this.Cells[22 + i, Col] = number;
-                this.Cells[22 + i, Col + 1] = points;
-                this.Cells[22 + i, Col + 2] = averageGrade;
-                this.Cells[22 + i, Col + 3] = percent_correct;
+                this.Cells[22 + i, col] = number;
+                this.Cells[22 + i, col + 1] = points;
+                this.Cells[22 + i, col + 2] = averageGrade;
+                this.Cells[22 + i, col + 3] = percent_correct;
 
                 i++;
                 if (i == 10)

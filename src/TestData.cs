@@ -31,7 +31,7 @@ namespace TAWorkbook
             // first; a negative difference throws. Setting this clears essay totals.
             set {
                 num_questions = value;
-                // Rest the essay questions average points data.
+                // Reset the essay questions average points data.
                 essay_averages = new float[NumQuestions - NumMCQuestions];
                 essay_points = new float[NumQuestions - NumMCQuestions];
                 for (int i = 0; i < NumQuestions - NumMCQuestions; ++i)
@@ -166,12 +166,11 @@ namespace TAWorkbook
                 return this.answerKey;
             }
             set {
-                this.answerKey = null; // Release the old array
                 this.answerKey = value;
             }
         }
 
-        // COnstructor / Initializer
+        // Constructor / Initializer
         public TestData()
         {
             ResetStudentData();

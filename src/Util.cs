@@ -41,7 +41,7 @@ namespace TAWorkbook
 
             string topLeft = Util.Idx2Col(topLeftColIdx) + topLeftRowIdx;
             string bottomRight = Util.Idx2Col(bottomRight_col) + bottomRight_row;
-            Excel.Range range = (Excel.Range)dest.Range[topLeft, bottomRight];
+            Excel.Range range = dest.Range[topLeft, bottomRight];
             range.set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, src);
         }
 
@@ -58,7 +58,7 @@ namespace TAWorkbook
 
             string topLeft = Util.Idx2Col(topLeftColIdx) + topLeftRowIdx;
             string bottomRight = Util.Idx2Col(bottomRight_col) + bottomRight_row;
-            Excel.Range range = (Excel.Range)dest.Range[topLeft, bottomRight];
+            Excel.Range range = dest.Range[topLeft, bottomRight];
             range.set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, src.Value);
         }
 
